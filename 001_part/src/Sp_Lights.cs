@@ -1,0 +1,99 @@
+using UnityEngine;
+
+public class Sp_Lights : MonoBehaviour {
+	public int Lights_Type;
+	public int Enemy_Range;
+	public int Enemy_RangeHUD = 26;
+	public int Lights_Range;
+	public bool Enemy_flag = true;
+	
+	private Transform Enemy_Target;
+	private Transform Mission_Target;
+	
+	public AudioClip Alert_Clip;
+	private GameObject[] MS;
+	private bool Default_ = true;
+	
+	void Update () {
+		// Type 6 runs the flash and the enemy alarm, type 5 only the flash, and other types do
+		// nothing.
+		if(Lights_Type == 6)
+		{
+			Mission();
+			Enemy_flag = Game_Manager.instance._Enemy_flag;
+			if(Enemy_flag == true && Game_Manager.instance._EnemyResponOn)
+			{
+				Enemy();
+			}
+			if(Enemy_flag == false)
+			{
+				audio.Stop();
+				if(Default_ == false)
+				{
+					Default_ = true;
+				}
+				Game_Manager.instance.DistantHUD_flag=false;
+			}
+		}
+		if(Lights_Type == 5)
+		{
+			Mission();
+		}
+	
+	}
+	
+	private void Mission()
+	{
+		MS = GameObject.FindGameObjectsWithTag("Mission");
+		// Each tagged object overrides the previous one, so the last in the array decides whether
+		// it flashes.
+		foreach (GameObject Cubes in MS){
+		if(Vector3.Distance(transform.position, Cubes.transform.position) < Lights_Range)
+		{
+			animation.Stop("Flash_Light_005");
+		}
+		if(Vector3.Distance(transform.position, Cubes.transform.position) > Lights_Range)
+		{
+			animation.Play("Flash_Light_005");
+		}
+		}
+	}
+	
+	private void Enemy()
+	{
+		GameObject Target = GameObject.FindGameObjectWithTag("Enemy");
+		Enemy_Target = Target.transform;
+		
+		// Default_ stops the looping alarm restarting each frame, and going out of range resets
+		// it.
+		if(Vector3.Distance(transform.position, Enemy_Target.position) < Enemy_Range && Default_ == true )
+		{
+			audio.clip = Alert_Clip;
+			audio.loop = true;
+			audio.Play();
+			Default_ = false;
+			
+			Debug.Log("Jingle, Jingle!!");
+		}
+		if(Vector3.Distance(transform.position, Enemy_Target.position) > Enemy_Range)
+		{
+			audio.Stop();
+			if(Default_ == false)
+			{
+				Default_ = true;
+			}
+		}
+		
+		if(Vector3.Distance(transform.position, Enemy_Target.position) < Enemy_RangeHUD)
+		{
+			Game_Manager.instance.DistantHUD_flag = true;
+			float Enemy_Len =  Vector3.Distance(transform.position, Enemy_Target.position);
+			// The readout is truncated, so 12.8 units shows as 12.
+			Game_Manager.instance.DistantHUD = (int)Enemy_Len;
+		}
+		if(Vector3.Distance(transform.position, Enemy_Target.position) > Enemy_RangeHUD)
+		{
+			Game_Manager.instance.DistantHUD_flag = false;
+		}
+	}
+}
