@@ -45,17 +45,21 @@ public class Sp_Lights : MonoBehaviour {
 	private void Mission()
 	{
 		MS = GameObject.FindGameObjectsWithTag("Mission");
-		// Each tagged object overrides the previous one, so the last in the array decides whether
-		// it flashes.
+		// The flash stops while any tagged object is within Lights_Range, and plays while none is.
+		bool near = false;
 		foreach (GameObject Cubes in MS){
 		if(Vector3.Distance(transform.position, Cubes.transform.position) < Lights_Range)
 		{
+			near = true;
+		}
+		}
+		if(near)
+		{
 			animation.Stop("Flash_Light_005");
 		}
-		if(Vector3.Distance(transform.position, Cubes.transform.position) > Lights_Range)
+		else
 		{
 			animation.Play("Flash_Light_005");
-		}
 		}
 	}
 	

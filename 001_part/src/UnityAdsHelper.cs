@@ -30,8 +30,8 @@ public class UnityAdsHelper : MonoBehaviour {
                 var options = new ShowOptions { resultCallback = HandleShowResult };
                 
                 // AdCount is saved before the ad's result is known, so skipped and failed ads
-                // count too. It starts at zero in each instance and overwrites the stored value.
-                AdCount++;
+                // count too. It counts on from the stored lifetime value.
+                AdCount = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("AD_Count") + 1;
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("AD_Count", AdCount);
 
                 Advertisement.Show("coinReward", options);

@@ -93,7 +93,8 @@ public class OpenCloseDoorScript : MonoBehaviour
             StopAllCoroutines();
             StartCoroutine("SlideDoor");
         } else if(typeOfDoor == doorType.DOUBLE_AUTOMATIC) {
-            BroadcastMessage("OpenClose", SendMessageOptions.DontRequireReceiver);
+            // Only the leaves: this door's own OpenClose must not be reached again.
+            foreach(Transform leaf in transform) leaf.BroadcastMessage("OpenClose", SendMessageOptions.DontRequireReceiver);
         }
     }
 
@@ -102,9 +103,8 @@ public class OpenCloseDoorScript : MonoBehaviour
         var wantedRot = open ? openRot : closeRot;
         var wantedPos = open ? openPos : closePos;
         var wantedScale = open ? OpenScale : CloseScale;
-        // Only the scale's direction ends the loop: once it lies within 0.1 degrees of the target,
-        // position and rotation stop blending too.
-        while(Vector3.Angle(transform.localScale, wantedScale) > 0.1f) {
+        // The blend goes on until scale, position and rotation have all reached the wanted pose.
+        while(Vector3.Angle(transform.localScale, wantedScale) > 0.1f || Vector3.Distance(transform.localPosition, wantedPos) > 0.01f || Quaternion.Angle(transform.localRotation, Quaternion.Euler(wantedRot)) > 0.1f) {
             // Each frame covers a share of the remaining gap; at 60 fps with smooth 1 that is
             // about 4%. Lerp clamps its factor at 1, so smooth 24 at 60 fps snaps at once.
             transform.localScale = Vector3.Lerp(transform.localScale, wantedScale, Time.deltaTime * 2.5f * smooth);

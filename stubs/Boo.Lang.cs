@@ -1,0 +1,4 @@
+// Stand-in for the Boo and UnityScript runtime namespaces that 002_part names but does not use.
+// Compiled into the game assembly, since an empty namespace is not emitted into a library.
+namespace Boo.Lang { }
+namespace UnityScript.Lang { }
