@@ -12,6 +12,8 @@ namespace UnityEngine
     public static class Engine
     {
         public const float FrameTime = 1f / 60f;
+        /// <summary>Members of any access, declared by the type itself.</summary>
+        const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Routine> routines = new List<Routine>();
         static readonly List<GameObject> doomed = new List<GameObject>();
@@ -137,7 +139,6 @@ namespace UnityEngine
         {
             if (!methods.TryGetValue((type, name), out var method))
             {
-                const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
                 for (var t = type; method == null && t != typeof(MonoBehaviour); t = t.BaseType) method = t.GetMethod(name, any);
                 methods[(type, name)] = method;
             }
@@ -281,7 +282,6 @@ namespace UnityEngine
         /// <summary>References into the original's hierarchy are pointed at the copy's.</summary>
         static void Remap(object component, Dictionary<object, object> map)
         {
-            const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (var t = component.GetType(); t != typeof(Object); t = t.BaseType)
                 foreach (var f in t.GetFields(any))
                     if (f.GetValue(component) is Object v && map.TryGetValue(v, out var mapped)) f.SetValue(component, mapped);
