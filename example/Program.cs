@@ -17,12 +17,14 @@ public static class Host
         Engine.Reset();
         Engine.SceneBuilder = Scenes.Build;
         Engine.LoadLevel(0);
-        Frames(1);
+        Frames(0);
     }
 
+    /// <summary>Runs frames; a scene that they load runs its first frame, its Start calls among it, before the next input, as in Unity.</summary>
     public static void Frames(int count)
     {
         for (int i = 0; i < count && !Engine.quit; i++) Engine.Frame();
+        while (Engine.loaded && !Engine.quit) Engine.Frame();
     }
 
     public static void Command(string line)
@@ -46,10 +48,14 @@ public static class Host
                 Find(w[1])?.SendMessage(w[2], w.Length > 3 ? Parse(w[3]) : null);
                 Frames(1);
                 break;
+            case "hide":
+                Find(w[1])?.SetActive(false);
+                Frames(1);
+                break;
             case "walk": Walk(Find(w[1])); break;
             case "set": Set(Find(w[1]), w[2], w[3], w[4]); break;
             case "show": Show(Find(w[1])); break;
-            default: Console.WriteLine("Commands: wait S, back, tap, send OBJECT METHOD [ARG], walk OBJECT, set OBJECT COMPONENT FIELD VALUE, show OBJECT"); break;
+            default: Console.WriteLine("Commands: wait S, back, tap, send OBJECT METHOD [ARG], hide OBJECT, walk OBJECT, set OBJECT COMPONENT FIELD VALUE, show OBJECT"); break;
         }
     }
 
@@ -108,6 +114,8 @@ public static class Host
         if (renderer != null) s += ", renderer " + (renderer.enabled ? "on" : "off");
         var tween = go.GetComponent<TweenAlpha>();
         if (tween != null) s += ", alpha " + tween.alpha.ToString("0.00", CultureInfo.InvariantCulture);
+        var animation = go.GetComponent<Animation>();
+        if (animation != null) s += ", animation " + (animation.playing ?? "none");
         Console.WriteLine(s);
     }
 }

@@ -31,6 +31,8 @@ namespace UnityEngine
         public static KeyCode KeyDown, KeyUp;
         public static bool Tap;
         public static bool quit { get; internal set; }
+        /// <summary>A scene was loaded and has not yet run its first frame.</summary>
+        public static bool loaded { get; private set; }
         public static IEnumerable<GameObject> Objects { get { return objects; } }
 
         public static void Reset()
@@ -63,11 +65,13 @@ namespace UnityEngine
             foreach (var o in objects.ToArray()) if (o.transform.parent == null) AwakeAll(o);
             if (loading != null) loading.isDone = true;
             loading = null;
+            loaded = true;
         }
 
         public static void Frame()
         {
             frame++;
+            loaded = false;
             Time.deltaTime = FrameTime * Time.timeScale;
             time += Time.deltaTime;
             Time.realtimeSinceStartup += FrameTime;

@@ -53,7 +53,8 @@ namespace UnityEngine
     public class Animation : Component
     {
         Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        string playing;
+        /// <summary>The clip that plays, if any: the host shows it.</summary>
+        public string playing { get; private set; }
 
         public AnimationState this[string name]
         {

@@ -27,7 +27,7 @@ public class JobTests : Play
     public void Main_menu_saves_the_music_switch_sets_the_first_sensitivity_and_skips_the_title_on_return()
     {
         Start();
-        Run("send Intro GoToMain", "wait 0.02");
+        Run("send Intro GoToMain");
         Assert.True(Obj("TitleScreen").activeSelf);
         Assert.False(Obj("MainMenu").activeSelf);
         Assert.Equal(1.1f, ObscuredPrefs.GetFloat("RotateSensitivity"));
@@ -41,7 +41,7 @@ public class JobTests : Play
         Assert.True(Obj("MainMenu").activeSelf);
         Assert.False(Obj("TitleScreen").activeSelf);
         Start("RotateSens_flag_001=1 RotateSensitivity=2");
-        Run("send Intro GoToMain", "wait 0.02");
+        Run("send Intro GoToMain");
         Assert.Equal(2f, ObscuredPrefs.GetFloat("RotateSensitivity"));
     }
 
@@ -80,13 +80,11 @@ public class JobTests : Play
         Run("back");
         Assert.True(quit.activeSelf);
         Run("back");
-        Obj("MainMenu").SetActive(false);
-        Run("send GameSetting Active_Object", "back");
+        Run("hide MainMenu", "send GameSetting Active_Object", "back");
         Assert.False(Obj("GameSetting").activeSelf);
         Assert.True(Obj("MainMenu").activeSelf);
         Assert.False(quit.activeSelf);
-        Obj("MainMenu").SetActive(false);
-        Run("send RandomPopup ActivePopup", "back");
+        Run("hide MainMenu", "send RandomPopup ActivePopup", "back");
         Assert.False(Obj("Popup").activeSelf);
         Assert.True(Obj("MainMenu").activeSelf);
         Run("send Escape_Manager Escape");
@@ -114,7 +112,7 @@ public class JobTests : Play
     public void Mission_select_shows_progress_claims_a_reward_and_starts_missions_through_loading()
     {
         Start("Next_Mission=6 Reward_Mission_001=2 Reward_Mission_002=1");
-        Run("send Intro GoToMain", "send Button_Missions SceneStart", "wait 0.02");
+        Run("send Intro GoToMain", "send Button_Missions SceneStart");
         Assert.True(Obj("Cleared_5").activeSelf);
         Assert.False(Obj("Select_5").activeSelf);
         Assert.Null(Obj("Reward_5"));
@@ -125,11 +123,11 @@ public class JobTests : Play
         Run("send Mission_6 Save_Reward");
         Assert.Equal(2, Saved("Reward_Mission_002"));
         Assert.Null(Obj("Reward_6"));
-        Run("send Mission_6 GameStart", "wait 0.02");
+        Run("send Mission_6 GameStart");
         Assert.Contains("Scene 4\nScene 6\n", Log);
         Assert.NotNull(Obj("Playing_Manager"));
         Application.LoadLevel(3);
-        Run("wait 0.02", "send Mission_5 GameStart", "wait 0.02");
+        Run("wait 0.02", "send Mission_5 GameStart");
         Assert.Contains("Scene 4\nScene 35\n", Log);
     }
 
@@ -137,7 +135,7 @@ public class JobTests : Play
     public void Stage_select_shows_unlocked_and_cleared_stages()
     {
         Start("Next_Mission=11 Mission_Clear=11");
-        Run("send Intro GoToMain", "send Button_Missions SceneStart", "wait 0.02");
+        Run("send Intro GoToMain", "send Button_Missions SceneStart");
         Assert.True(Obj("StageCleared_1").activeSelf);
         Assert.False(Obj("StageSelect_1").activeSelf);
         Assert.True(Obj("StageActive_1").activeSelf);
@@ -220,7 +218,7 @@ public class JobTests : Play
         Assert.Equal(2, Saved("Faild_Count"));
         var ghost = GameObject.FindGameObjectWithTag("Enemy").transform.position;
         Assert.True(Vector3.Angle(Player.forward, ghost - Player.position) < 2f);
-        Run("send Playing_Manager GoToMain", "wait 0.02");
+        Run("send Playing_Manager GoToMain");
         Assert.True(Obj("Faild_Window").activeSelf);
     }
 
@@ -321,7 +319,7 @@ public class JobTests : Play
     public void Collections_unlock_from_mission_ad_and_coin_counts_and_a_reward_is_claimed_once()
     {
         Start("Mission_Count=100 AD_Count=100 Coin=50000");
-        Run("send Intro GoToMain", "send Button_Collections SceneStart", "wait 0.02");
+        Run("send Intro GoToMain", "send Button_Collections SceneStart");
         Assert.Equal(new[] { 0, 1, 1, 1 }, new[] { 1, 22, 25, 27 }.Select(n => Saved("Collections_" + n)));
         Assert.True(Obj("Active_22").activeSelf);
         Assert.True(Obj("Locked_1").activeSelf);
@@ -364,7 +362,7 @@ public class JobTests : Play
         Assert.False(Game_Manager.instance.audio.isPlaying);
         Run("send Scene_series GoToMain");
         Assert.True(Game_Manager.instance.audio.isPlaying);
-        Run("send Game_Manager GoToGolden", "wait 0.02");
+        Run("send Game_Manager GoToGolden");
         Assert.StartsWith("가장 많이 벨 울린 횟수 : 7", Get<UILabel>("Max_Label").text);
     }
 
@@ -377,7 +375,7 @@ public class JobTests : Play
         Assert.Equal(100, Saved("AD_Count"));
         Assert.True(Obj("Window_Reward").activeSelf);
         Assert.False(Obj("Window_Charge").activeSelf);
-        Run("send Button_Collections SceneStart", "wait 0.02");
+        Run("send Button_Collections SceneStart");
         Assert.Equal(1, Saved("Collections_27"));
     }
 

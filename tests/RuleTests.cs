@@ -22,7 +22,7 @@ public class RuleTests : Play
     public void Alternate_scenes_share_reward_keys_with_their_base_missions()
     {
         Start("Next_Mission=6 Reward_Mission_001=1");
-        Run("send Intro GoToMain", "send Button_Missions SceneStart", "set Mission_5 Mission_Starter GameScene_Num 35", "wait 0.02");
+        Run("send Intro GoToMain", "send Button_Missions SceneStart", "set Mission_5 Mission_Starter GameScene_Num 35");
         Assert.True(Obj("Reward_5").activeSelf);
         Run("send Mission_5 Save_Reward");
         Assert.Equal(2, Saved("Reward_Mission_001"));
@@ -34,7 +34,7 @@ public class RuleTests : Play
     public void Count_thresholds_unlock_trophies_but_never_overwrite_a_claimed_one()
     {
         Start("Mission_Count=300 Collections_22=2 AD_Count=100 Collections_27=2 Coin=50000 Collections_25=2");
-        Run("send Intro GoToMain", "send Button_Collections SceneStart", "wait 0.02");
+        Run("send Intro GoToMain", "send Button_Collections SceneStart");
         Assert.Equal(2, Saved("Collections_22"));
         Assert.Equal(1, Saved("Collections_23"));
         Assert.Equal(0, Saved("Collections_24"));
