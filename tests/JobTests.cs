@@ -16,7 +16,7 @@ public class JobTests : Play
         Assert.NotNull(Obj("Menu_Manager"));
         Assert.Same(manager, Game_Manager.instance);
         Application.LoadLevel(0);
-        Host.Frames(2);
+        Host.Frames(1);
         Assert.Same(manager, Game_Manager.instance);
         Assert.Single(Engine.Objects, o => o.name == "Game_Manager");
         Start("BGM_Swich=1");
@@ -334,7 +334,7 @@ public class JobTests : Play
     {
         Start();
         Application.LoadLevel(35);
-        Run("wait 0.04");
+        Run("wait 0.02");
         Assert.False(Game_Manager.instance.audio.isPlaying);
         Assert.False(Obj("Button_Skip").activeSelf);
         Run("send Movie Sound_001", "wait 30");

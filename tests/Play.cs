@@ -42,7 +42,7 @@ public abstract class Play : IDisposable
     {
         Game_Manager.instance.GameScene = level;
         Application.LoadLevel("004.Loading");
-        Host.Frames(3);
+        Host.Frames(1);
     }
 
     protected static void Run(params string[] lines) { foreach (var line in lines) Host.Command(line); }
