@@ -56,7 +56,7 @@ public class JobTests : Play
         Assert.Equal(2, Saved("Collections_26"));
         Assert.Equal(5, Log.Split('\n').Count(l => l.StartsWith("Open URL: http")));
         Run("send Menu_Manager StageClear");
-        Assert.Equal(31, Saved("Next_Mission"));
+        Assert.Equal(35, Saved("Next_Mission"));
         Assert.All(Enumerable.Range(1, 27), n => Assert.Equal(1, Saved("Collections_" + n)));
         Run("send Menu_Manager DeletePrefs");
         Assert.Equal(0, Saved("Next_Mission"));
@@ -216,6 +216,9 @@ public class JobTests : Play
         Assert.True(Obj("Anchor_Faild").activeSelf);
         Assert.False(Obj("Player_HUD").activeSelf);
         Assert.Equal(2, Saved("Faild_Count"));
+        Run("back", "back");
+        Assert.False(Obj("Player_HUD").activeSelf);
+        Assert.Equal(0.0001f, Time.timeScale);
         var ghost = GameObject.FindGameObjectWithTag("Enemy").transform.position;
         Assert.True(Vector3.Angle(Player.forward, ghost - Player.position) < 2f);
         Run("send Playing_Manager GoToMain");
@@ -227,6 +230,14 @@ public class JobTests : Play
     {
         Start();
         Enter(5);
+        Run("send Tutorial StartTutorial");
+        Assert.True(Obj("Tutorial_Start").activeSelf);
+        Assert.Equal(0.0001f, Time.timeScale);
+        Run("send Tutorial NextSequence_001");
+        Assert.True(Obj("Button_Finish").activeSelf);
+        Run("send Tutorial DestroyTutorial");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Null(Obj("Tutorial_Start"));
         Run("back");
         Assert.True(Obj("Anchor_Pause").activeSelf);
         Assert.False(Obj("Anchor_HUD").activeSelf);
@@ -237,16 +248,9 @@ public class JobTests : Play
         Run("send Playing_Manager OnApplicationPause true");
         Assert.True(Obj("Anchor_Pause").activeSelf);
         Assert.Equal(0.0001f, Time.timeScale);
-        Run("send Playing_Manager Resume");
+        Run("back");
+        Assert.False(Obj("Anchor_Pause").activeSelf);
         Assert.Equal(1f, Time.timeScale);
-        Run("send Tutorial StartTutorial");
-        Assert.True(Obj("Tutorial_Start").activeSelf);
-        Assert.Equal(0.0001f, Time.timeScale);
-        Run("send Tutorial NextSequence_001");
-        Assert.True(Obj("Button_Finish").activeSelf);
-        Run("send Tutorial DestroyTutorial");
-        Assert.Equal(1f, Time.timeScale);
-        Assert.Null(Obj("Tutorial_Start"));
     }
 
     [Fact]

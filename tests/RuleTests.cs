@@ -77,5 +77,7 @@ public class RuleTests : Play
         var ghosts = GameObject.FindGameObjectsWithTag("Enemy");
         Assert.Equal(20, ghosts.Length);
         Assert.All(ghosts, g => Assert.True(Vector3.Distance(g.transform.position, Player.position) > 10f));
+        Run("set Spawn_Enemy Spawn_Enemy Distant 100", "send Spawn_Enemy Enemy_Spawn");
+        Assert.Equal(20, GameObject.FindGameObjectsWithTag("Enemy").Length);
     }
 }

@@ -89,7 +89,7 @@ public class EnemyAI: MonoBehaviour {
 	
 	/// <summary>
 	/// This runs on every destruction, including the one from lifeTime, and asks Playing_Manager
-	/// for a respawn unless EndGame is set.
+	/// for a respawn unless EndGame is set or Playing_Manager is already destroyed.
 	/// </summary>
 	void OnDestroy(){
 		
@@ -173,7 +173,7 @@ public class EnemyAI: MonoBehaviour {
 	void Spawn_Enemy(){
 		if (Game_Manager.instance.EndGame) {
 						
-		} else {
+		} else if (Playing_Manager) {
 						Playing_Manager.GetComponent<Playing_Manager> ().Start_Respawn ();				
 						Playing_Manager.GetComponent<Playing_Manager> ().Input_Enemy ();
 				}

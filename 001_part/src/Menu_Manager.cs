@@ -108,8 +108,9 @@ public class Menu_Manager : MonoBehaviour
     /// </summary>
     void StageClear()
     {
-        ObscuredPrefs.SetInt("Next_Mission", 31);
-        ObscuredPrefs.SetInt("Mission_Clear", 30);
+        // Clearing the last mission, scene 34, saves 35 in both, as Playing_Manager does.
+        ObscuredPrefs.SetInt("Next_Mission", 35);
+        ObscuredPrefs.SetInt("Mission_Clear", 35);
         ObscuredPrefs.SetInt("Collections_1", 1);
         ObscuredPrefs.SetInt("Collections_2", 1);
         ObscuredPrefs.SetInt("Collections_3", 1);

@@ -71,28 +71,28 @@ public class Mission_Starter : MonoBehaviour
 			Application.LoadLevel("004.Loading"); //Loding
 		} 
 		
-		if (GameScene_Num == 11)
+		else if (GameScene_Num == 11)
 		{
 			GameScene_Num = 36;
 			Game_Manager.instance.GameScene = GameScene_Num;
 			Application.LoadLevel("004.Loading"); //Loding
 		} 
 		
-		if (GameScene_Num == 17)
+		else if (GameScene_Num == 17)
 		{
 			GameScene_Num = 37;
 			Game_Manager.instance.GameScene = GameScene_Num;
 			Application.LoadLevel("004.Loading"); //Loding
 		} 
 		
-		if (GameScene_Num == 23)
+		else if (GameScene_Num == 23)
 		{
 			GameScene_Num = 38;
 			Game_Manager.instance.GameScene = GameScene_Num;
 			Application.LoadLevel("004.Loading"); //Loding
 		} 
 		
-		if (GameScene_Num == 29)
+		else if (GameScene_Num == 29)
 		{
 			GameScene_Num = 39;
 			Game_Manager.instance.GameScene = GameScene_Num;

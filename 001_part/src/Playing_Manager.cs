@@ -103,7 +103,8 @@ public class Playing_Manager : MonoBehaviour
     }
 
     private void EscapePause() {
-        if (Input.GetKeyUp(KeyCode.Escape)) {
+        // Stat_flag is false while the failure or success screen is shown, and Escape does nothing there.
+        if (Input.GetKeyUp(KeyCode.Escape) && Stat_flag) {
             // EscapeType true means the game is running, so each Escape release switches between
             // pause and play.
             if (EscapeType) {
@@ -120,8 +121,9 @@ public class Playing_Manager : MonoBehaviour
     }
 
     private void OnApplicationPause(bool pause) {
-        if (pause) {
+        if (pause && Stat_flag) {
             Debug.Log("Pause!");
+            EscapeType = false;
             Anchor_Pause.active = true;
             Pause();
         }
@@ -311,6 +313,7 @@ public class Playing_Manager : MonoBehaviour
         Controls.SetActiveRecursively(true);
         GUI_Camera.active = true;
         Player_HUD.active = true;
+        EscapeType = true;
 
         Stat_flag = true;
     }

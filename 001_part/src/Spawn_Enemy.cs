@@ -31,7 +31,9 @@ public class Spawn_Enemy : MonoBehaviour {		// 敵のSpawnping地点（Spawn_Poi
 			else
 			{
 				Debug.Log("Random Spawn is Failed!! Try to reaction.");		// 計算上の数値がおかしくなったら，エラーを出す。
-				Enemy_Spawn();
+				// This point is too near: it is dropped and another is drawn, until none is left.
+				spawnList.RemoveAt(targetIndex);
+				if(spawnList.Count > 0) i--;
 			}
 		}
 	}

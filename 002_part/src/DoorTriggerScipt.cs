@@ -28,6 +28,6 @@ public class DoorTriggerScipt : MonoBehaviour
 
     public virtual void OnTriggerExit(Collider c)
     {
-        CodeField.renderer.enabled = false;
+        if(c.gameObject == PLayer) CodeField.renderer.enabled = false;
     }
 }
