@@ -103,7 +103,7 @@ public class Playing_Manager : MonoBehaviour
     }
 
     private void EscapePause() {
-        // Stat_flag is false while the failure or success screen is shown, and Escape does nothing there.
+        // Stat_flag is false while the tutorial, failure or success screen is shown; Escape does nothing there.
         if (Input.GetKeyUp(KeyCode.Escape) && Stat_flag) {
             // EscapeType true means the game is running, so each Escape release switches between
             // pause and play.
