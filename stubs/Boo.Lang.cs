@@ -1,4 +1,4 @@
-// Stand-in for the Boo and UnityScript runtime namespaces that 002_part names but does not use.
+// Stand-in for the Boo and UnityScript runtime namespaces that the door scripts name but do not use.
 // Compiled into the game assembly, since an empty namespace is not emitted into a library.
 namespace Boo.Lang { }
 namespace UnityScript.Lang { }
