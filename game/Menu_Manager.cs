@@ -50,14 +50,14 @@ public class Menu_Manager : MonoBehaviour
 		
 		
 	// Writes the default sensitivity on first run only.
-	Fist_RtdSens();
+	First_RotateSens();
 
 	
 		
 }
 	
 	
-	void Fist_RtdSens()
+	void First_RotateSens()
 	{
 		// The versioned flag key makes this default run once per install. Changing the suffix
 		// would apply it again to existing saves.

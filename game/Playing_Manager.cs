@@ -57,7 +57,7 @@ public class Playing_Manager : MonoBehaviour
     /// <summary>
     /// Clears Stat_flag on failure and success; Resume sets it back to true.
     /// </summary>
-    public void by_flag()
+    public void Clear_Stat_flag()
     {
         Stat_flag = false;
     }
@@ -141,7 +141,7 @@ public class Playing_Manager : MonoBehaviour
     }
     public void Start_Respawn()
     {
-        StartCoroutine(RespwanTime());
+        StartCoroutine(RespawnTime());
     }
     public void Attacked_State()
     {
@@ -166,7 +166,7 @@ public class Playing_Manager : MonoBehaviour
 
         Debug.Log("Run! She's come!!");
     }
-    IEnumerator RespwanTime()
+    IEnumerator RespawnTime()
     {
         yield return new WaitForSeconds(Respawn_Time);
         this.Spawn_Enemy();
@@ -234,7 +234,7 @@ public class Playing_Manager : MonoBehaviour
             ObscuredPrefs.SetInt("Faild_Count", Faild_Count);
 
             Anchor_Faild.active = true;
-            by_flag();
+            Clear_Stat_flag();
             Pause();
 
             Faild_flag = false;
@@ -278,7 +278,7 @@ public class Playing_Manager : MonoBehaviour
         }
 
         Anchor_Success.active = true;
-        by_flag();
+        Clear_Stat_flag();
 
         EndGame();
     }

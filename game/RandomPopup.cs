@@ -13,10 +13,10 @@ public class RandomPopup : MonoBehaviour {
 	public void ActivePopup()
 	{
 		Popup.active = true;
-		Start_Loading();
+		Start_Popup();
 	}
 	
-	public void Start_Loading()
+	public void Start_Popup()
 	{
 		List<GameObject> targetList = new List<GameObject> (PopupSet);
     	for(int i = 0; i < 1; i++)

@@ -7,12 +7,12 @@ public class Sensitivity_Setting : MonoBehaviour {
 	public float Slider_input;
 	
 	bool RotateSens_flag;
-	UISlider silder;
+	UISlider slider;
 	
 	
 	void Start () {
 		
-		silder = GetComponent<UISlider>();
+		slider = GetComponent<UISlider>();
 		
 		RotateSens_flag = ObscuredPrefs.GetBool("RotateSens_flag_002");
 		
@@ -29,7 +29,7 @@ public class Sensitivity_Setting : MonoBehaviour {
 		// than reloaded.
 		if(RotateSens_flag == true){
 			
-			silder.sliderValue = ObscuredPrefs.GetFloat("inputSlider");
+			slider.sliderValue = ObscuredPrefs.GetFloat("inputSlider");
 		}
 	}
 	
@@ -44,7 +44,7 @@ public class Sensitivity_Setting : MonoBehaviour {
 	
 	void OnSliderChange(){
 	
-		Slider_input = silder.sliderValue;
+		Slider_input = slider.sliderValue;
 		
 		// Maps slider 0..1 to sensitivity 0.5..3.5; the default 0.2 gives 1.1.
 		RotateSens_value = Slider_input *3;
@@ -61,7 +61,7 @@ public class Sensitivity_Setting : MonoBehaviour {
 		
 		Slider_input = 0.2f;
 		
-		silder.sliderValue = Slider_input;
+		slider.sliderValue = Slider_input;
 		
 		ObscuredPrefs.SetFloat("inputSlider",Slider_input);
 	}

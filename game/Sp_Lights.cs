@@ -11,7 +11,7 @@ public class Sp_Lights : MonoBehaviour {
 	private Transform Mission_Target;
 	
 	public AudioClip Alert_Clip;
-	private GameObject[] MS;
+	private GameObject[] Missions;
 	private bool Default_ = true;
 	
 	void Update () {
@@ -44,11 +44,11 @@ public class Sp_Lights : MonoBehaviour {
 	
 	private void Mission()
 	{
-		MS = GameObject.FindGameObjectsWithTag("Mission");
+		Missions = GameObject.FindGameObjectsWithTag("Mission");
 		// The flash stops while any tagged object is within Lights_Range, and plays while none is.
 		bool near = false;
-		foreach (GameObject Cubes in MS){
-		if(Vector3.Distance(transform.position, Cubes.transform.position) < Lights_Range)
+		foreach (GameObject Mission_Object in Missions){
+		if(Vector3.Distance(transform.position, Mission_Object.transform.position) < Lights_Range)
 		{
 			near = true;
 		}

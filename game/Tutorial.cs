@@ -29,7 +29,7 @@ public class Tutorial : MonoBehaviour
 		GameObject playingmanager = GameObject.FindGameObjectWithTag("PlayingManager");
 		Playing_Manager = playingmanager.transform;
 		
-		Playing_Manager.GetComponent<Playing_Manager>().by_flag();
+		Playing_Manager.GetComponent<Playing_Manager>().Clear_Stat_flag();
 	}
 	#endregion
 	
