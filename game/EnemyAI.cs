@@ -46,16 +46,14 @@ public class EnemyAI: MonoBehaviour {
 	void Awake (){
 		
 		
-		GameObject targetObj = GameObject.FindGameObjectWithTag ("Player"); //タグでプレイヤーを指定
-		Player_Target = targetObj.transform;//プレイヤーのtransformを取得
+		//タグでプレイヤーを指定
+		Player_Target = GameObject.FindGameObjectWithTag ("Player").transform;//プレイヤーのtransformを取得
 		
 		
-		GameObject targetObj2 = GameObject.FindGameObjectWithTag ("PlayingManager");
-		Playing_Manager = targetObj2.transform;
+		Playing_Manager = GameObject.FindGameObjectWithTag ("PlayingManager").transform;
 		
 		
-		GameObject targetObj3 = GameObject.FindGameObjectWithTag ("WayPoint");
-		Way_Point = targetObj3.transform;
+		Way_Point = GameObject.FindGameObjectWithTag ("WayPoint").transform;
 		
 		
 
@@ -234,10 +232,8 @@ public class EnemyAI: MonoBehaviour {
 			if(Vector3.Distance(transform.position, Player_Target.position) < attack_Range){
 				
 				
-				int Health = Playing_Manager.GetComponent<Playing_Manager>().Player_Health;
-				
 				// A health of exactly 0 can still be hit.
-				if (Health >= 0) {
+				if (Playing_Manager.GetComponent<Playing_Manager>().Player_Health >= 0) {
 					if (!flag_Attack) {
 
 						StartCoroutine(Attack());

@@ -33,15 +33,13 @@ public class Lights_Creator : MonoBehaviour
 		if(Game_Manager.instance.NewLight_Num == 0)
 	    {
 			Debug.Log("Light_000 was made.");
-	        GameObject newLight = Instantiate(Light_00) as GameObject;
 	        // Parenting makes the light move with the container's transform.
-	        newLight.transform.parent = m_projectileContainer.transform;
+	        (Instantiate(Light_00) as GameObject).transform.parent = m_projectileContainer.transform;
 	    }
 	    if(Game_Manager.instance.NewLight_Num == 1)
 	    {
 			Debug.Log("Light_001 was made.");
-	        GameObject newLight = Instantiate(Light_01) as GameObject;
-	        newLight.transform.parent = m_projectileContainer.transform;
+	        (Instantiate(Light_01) as GameObject).transform.parent = m_projectileContainer.transform;
 			
 			// Choices 1 to 5 also write 0 to their own "light_N" pref through ObscuredPrefs;
 			// choice 0 writes none.
@@ -50,32 +48,28 @@ public class Lights_Creator : MonoBehaviour
 		if(Game_Manager.instance.NewLight_Num == 2)
 	    {
 			Debug.Log("Light_002 was made.");
-	        GameObject newLight = Instantiate(Light_02) as GameObject;
-	        newLight.transform.parent = m_projectileContainer.transform;
+	        (Instantiate(Light_02) as GameObject).transform.parent = m_projectileContainer.transform;
 			
 			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("light_2", 0);
 	    }
 		if(Game_Manager.instance.NewLight_Num == 3)
 	    {
 			Debug.Log("Light_003 was made.");
-	        GameObject newLight = Instantiate(Light_03) as GameObject;
-	        newLight.transform.parent = m_projectileContainer.transform;
+	        (Instantiate(Light_03) as GameObject).transform.parent = m_projectileContainer.transform;
 			
 			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("light_3", 0);
 	    }
 		if(Game_Manager.instance.NewLight_Num == 4)
 	    {
 			Debug.Log("Light_004 was made.");
-	        GameObject newLight = Instantiate(Light_04) as GameObject;
-	        newLight.transform.parent = m_projectileContainer.transform;
+	        (Instantiate(Light_04) as GameObject).transform.parent = m_projectileContainer.transform;
 			
 			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("light_4", 0);
 	    }
 		if(Game_Manager.instance.NewLight_Num == 5)
 	    {
 			Debug.Log("Light_005 was made.");
-	        GameObject newLight = Instantiate(Light_05) as GameObject;
-	        newLight.transform.parent = m_projectileContainer.transform;
+	        (Instantiate(Light_05) as GameObject).transform.parent = m_projectileContainer.transform;
 			
 			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("light_5", 0);
 	    }

@@ -16,8 +16,7 @@ public class  Loading : MonoBehaviour
 		Start_Loading();
 		GameScene_Num = Game_Manager.instance.GameScene;
 		
-    	AsyncOperation async = Application.LoadLevelAsync(GameScene_Num);
-    	yield return async;
+    	yield return Application.LoadLevelAsync(GameScene_Num);
     	Debug.Log ("Loading complete");
 	}
 	

@@ -17,14 +17,10 @@ public class Locking_Door : MonoBehaviour {
 	
 	void Awake () {
 		
-		GameObject T_Player;				
 		// Objects tagged Player and PlayingManager must exist, or Awake throws on the null.
-		T_Player=GameObject.FindGameObjectWithTag("Player");
-		Player_Target=T_Player.transform;
+		Player_Target=GameObject.FindGameObjectWithTag("Player").transform;
 		
-		GameObject T_PlayingManager;				
-		T_PlayingManager=GameObject.FindGameObjectWithTag("PlayingManager");
-		Playing_Manager=T_PlayingManager.transform;	
+		Playing_Manager=GameObject.FindGameObjectWithTag("PlayingManager").transform;	
 	}
 	
 	

@@ -63,10 +63,7 @@ public class Playing_Manager : MonoBehaviour
     }
     void Awake()
     {
-        GameObject SpawnObj = GameObject.FindGameObjectWithTag("Respawn");
-        Spawn_Point = SpawnObj.transform;
-
-        float Time_Limit = Time.realtimeSinceStartup;
+        Spawn_Point = GameObject.FindGameObjectWithTag("Respawn").transform;
 
         // The flag is reset on entering the level because EndGame and GoToMain leave it true.
         Game_Manager.instance.EndGame = false;
@@ -77,10 +74,9 @@ public class Playing_Manager : MonoBehaviour
     {
         Mission_Count = ObscuredPrefs.GetInt("Mission_Count");
 
-        GameObject Missions = GameObject.FindGameObjectWithTag("Missions_Count");
         // Remaining mission points start at the spawner's Pre_Num. Mission pickups subtract from
         // it, and reaching zero or below clears the level.
-        Point_Count = Missions.GetComponent<Spawn_Manager>().Pre_Num;
+        Point_Count = GameObject.FindGameObjectWithTag("Missions_Count").GetComponent<Spawn_Manager>().Pre_Num;
 
         Start_FadeIn();
         Start_Firspawn();

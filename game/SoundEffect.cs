@@ -10,8 +10,7 @@ public class SoundEffect : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        GameObject Target = GameObject.FindGameObjectWithTag("Player");
-        Player_Target = Target.transform;
+        Player_Target = GameObject.FindGameObjectWithTag("Player").transform;
     }
 
     // Update is called once per frame

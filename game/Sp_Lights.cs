@@ -65,8 +65,7 @@ public class Sp_Lights : MonoBehaviour {
 	
 	private void Enemy()
 	{
-		GameObject Target = GameObject.FindGameObjectWithTag("Enemy");
-		Enemy_Target = Target.transform;
+		Enemy_Target = GameObject.FindGameObjectWithTag("Enemy").transform;
 		
 		// Default_ stops the looping alarm restarting each frame, and going out of range resets
 		// it.
@@ -91,9 +90,8 @@ public class Sp_Lights : MonoBehaviour {
 		if(Vector3.Distance(transform.position, Enemy_Target.position) < Enemy_RangeHUD)
 		{
 			Game_Manager.instance.DistantHUD_flag = true;
-			float Enemy_Len =  Vector3.Distance(transform.position, Enemy_Target.position);
 			// The readout is truncated, so 12.8 units shows as 12.
-			Game_Manager.instance.DistantHUD = (int)Enemy_Len;
+			Game_Manager.instance.DistantHUD = (int)Vector3.Distance(transform.position, Enemy_Target.position);
 		}
 		if(Vector3.Distance(transform.position, Enemy_Target.position) > Enemy_RangeHUD)
 		{

@@ -13,8 +13,7 @@ public class Spawn_Enemy : MonoBehaviour {		// 敵のSpawnping地点（Spawn_Poi
 	
 	void Awake()
 	{
-		GameObject Player = GameObject.FindGameObjectWithTag("Player");
-		Player_Target = Player.transform;
+		Player_Target = GameObject.FindGameObjectWithTag("Player").transform;
 	}
 	
 	public void Enemy_Spawn()

@@ -26,8 +26,7 @@ public class Tutorial : MonoBehaviour
 	{
 		// This needs an object tagged PlayingManager that carries a Playing_Manager component, or
 		// the lookups below fail.
-		GameObject playingmanager = GameObject.FindGameObjectWithTag("PlayingManager");
-		Playing_Manager = playingmanager.transform;
+		Playing_Manager = GameObject.FindGameObjectWithTag("PlayingManager").transform;
 		
 		Playing_Manager.GetComponent<Playing_Manager>().Clear_Stat_flag();
 	}

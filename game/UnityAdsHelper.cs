@@ -58,8 +58,7 @@ public class UnityAdsHelper : MonoBehaviour {
                 // Only a finished ad grants coins. Each one adds 100 and saves the new total at
                 // once.
                 Game_Manager.instance.Coin_Count += 100;
-                int coin = Game_Manager.instance.Coin_Count;
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Coin", coin);
+                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Coin", Game_Manager.instance.Coin_Count);
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");

@@ -17,11 +17,11 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target) { Root(target).kept = true; }
 
-        public static Object Instantiate(Object original) { return Engine.Clone((GameObject)Root(original), null, null); }
+        public static Object Instantiate(Object original) { return Engine.Clone(Root(original), null, null); }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            return Engine.Clone((GameObject)Root(original), position, rotation);
+            return Engine.Clone(Root(original), position, rotation);
         }
 
         static GameObject Root(Object o) { return o is Component c ? c.gameObject : (GameObject)o; }
