@@ -3,8 +3,8 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of the game, played through the host.</summary>
-public class JobTests : Play
+/// <summary>One test for each thing the game does, played through the host.</summary>
+public class FeatureTests : Play
 {
     [Fact]
     public void Start_goes_from_the_intro_to_the_menu_keeping_one_game_manager_and_its_music()
@@ -73,9 +73,8 @@ public class JobTests : Play
         Assert.True(quit.activeSelf);
         Run("back");
         Assert.False(quit.activeSelf);
-        var window = Obj("Window_Reward");
         Run("send UnityAdsHelper LetShowAd", "back");
-        Assert.False(window.activeSelf);
+        Assert.False(Obj("Window_Reward").activeSelf);
         Assert.False(quit.activeSelf);
         Run("back");
         Assert.True(quit.activeSelf);
@@ -388,6 +387,6 @@ public class JobTests : Play
     {
         Start();
         Run("send Intro GoToMain", "send TwitterContoller PostNativeScreenshot");
-        Assert.Matches(@"Twitter share: .*#.* \[1280x720 image\]", Log);
+        Assert.Matches(@"Twitter share: .*#.* \[" + Screen.width + "x" + Screen.height + @" image\]", Log);
     }
 }
