@@ -29,11 +29,11 @@ public static class Host
 
     public static void Command(string line)
     {
-        var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (w.Length == 0) return;
-        switch (w[0])
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        switch (words[0])
         {
-            case "wait": Frames((int)Math.Round(float.Parse(w[1], CultureInfo.InvariantCulture) / Engine.FrameTime)); break;
+            case "wait": Frames((int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.FrameTime)); break;
             case "back":
                 Engine.KeyDown = KeyCode.Escape;
                 Frames(1);
@@ -45,16 +45,16 @@ public static class Host
                 Frames(1);
                 break;
             case "send":
-                Find(w[1])?.SendMessage(w[2], w.Length > 3 ? Parse(w[3]) : null);
+                Find(words[1])?.SendMessage(words[2], words.Length > 3 ? Parse(words[3]) : null);
                 Frames(1);
                 break;
             case "hide":
-                Find(w[1])?.SetActive(false);
+                Find(words[1])?.SetActive(false);
                 Frames(1);
                 break;
-            case "walk": Walk(Find(w[1])); break;
-            case "set": Set(Find(w[1]), w[2], w[3], w[4]); break;
-            case "show": Show(Find(w[1])); break;
+            case "walk": Walk(Find(words[1])); break;
+            case "set": Set(Find(words[1]), words[2], words[3], words[4]); break;
+            case "show": Show(Find(words[1])); break;
             default: Console.WriteLine("Commands: wait S, back, tap, send OBJECT METHOD [ARG], hide OBJECT, walk OBJECT, set OBJECT COMPONENT FIELD VALUE, show OBJECT"); break;
         }
     }
